@@ -423,7 +423,7 @@ namespace KalkulatorKamer
         public double getT1()
         {
             int i = 0;
-            string[] arr = {"(3Mpx) NVIP-3DN5000D/IR-1P", "(3Mpx) NVIP-3DN5000V/IR-1P", "(3Mpx) NVIP-3DN5040V/IR-1P", "3DN5000H/IR-1P", "(3Mpx) NVIP-3DN5020H/IR-1P", "(3Mpx) NVIP-3DN7000C-1P", "(3Mpx) NVIP-3C7000D-P", "(3Mpx) NVIP-3DN7000V/IRH-2P",
+            string[] arr = {"(3Mpx) NVIP-3DN5000D/IR-1P", "(3Mpx) NVIP-3DN5000V/IR-1P", "(3Mpx) NVIP-3DN5040V/IR-1P", "(3Mpx) NVIP-3DN5000H/IR-1P", "(3Mpx) NVIP-3DN5020H/IR-1P", "(3Mpx) NVIP-3DN7000C-1P", "(3Mpx) NVIP-3C7000D-P", "(3Mpx) NVIP-3DN7000V/IRH-2P",
             "(3Mpx) NVIP-3DN7020D/IR-2P", "(3Mpx) NVIP-3DN7000D/IR-2P"};
             foreach (Camera c in CamCollection)
                 foreach (string s in arr)
@@ -481,7 +481,7 @@ namespace KalkulatorKamer
         public double getT13()
         {
             int i = 0;
-            string[] arr = {"(3Mpx) NVIP-3DN5000D/IR-1P", "(3Mpx) NVIP-3DN5000V/IR-1P", "(3Mpx) NVIP-3DN5040V/IR-1P", "(3Mpx) 3DN5000H/IR-1P", "(3Mpx) NVIP-3DN5020H/IR-1P",
+            string[] arr = {"(3Mpx) NVIP-3DN5000D/IR-1P", "(3Mpx) NVIP-3DN5000V/IR-1P", "(3Mpx) NVIP-3DN5040V/IR-1P", "(3Mpx) NVIP-3DN5000H/IR-1P", "(3Mpx) NVIP-3DN5020H/IR-1P",
             "(3Mpx) NVIP-3DN7000C-1P", "(3Mpx) NVIP-3C7000D-P", "(3Mpx) NVIP-3DN7000V/IRH-2P", "(3Mpx) NVIP-3DN7020D/IR-2P", "(3Mpx) NVIP-3DN7000D/IR-2P"};
             foreach (Camera c in CamCollection)
                 foreach (string s in arr)
@@ -533,7 +533,7 @@ namespace KalkulatorKamer
         public double getT11()
         {
             int i = 0;
-            string[] arr = {"(3Mpx) NVIP-3DN5000D/IR-1P", "(3Mpx) NVIP-3DN5000V/IR-1P", "(3Mpx) NVIP-3DN5040V/IR-1P", "3DN5000H/IR-1P", "(3Mpx) NVIP-3DN5020H/IR-1P",
+            string[] arr = {"(3Mpx) NVIP-3DN5000D/IR-1P", "(3Mpx) NVIP-3DN5000V/IR-1P", "(3Mpx) NVIP-3DN5040V/IR-1P", "(3Mpx) NVIP-3DN5000H/IR-1P", "(3Mpx) NVIP-3DN5020H/IR-1P",
             "(3Mpx) NVIP-3DN7000C-1P", "(3Mpx) NVIP-3C7000D-P", "(3Mpx) NVIP-3DN7000V/IRH-2P", "(3Mpx) NVIP-3DN7020D/IR-2P", "(3Mpx) NVIP-3DN7000D/IR-2P"};
             foreach (Camera c in CamCollection)
                 foreach (string s in arr)

@@ -197,26 +197,26 @@ namespace KalkulatorKamer
 
         public string[] DetectionTypes { get; set; }
 
-        public Camera(languageEnum language)
+        public Camera(Translation.LanguageName language)
         {
             // Labels must be set before QualityTypes and DetectionTypes are built below, because
             // those arrays take the strings as they are at that moment. A language outside these
             // cases leaves all labels null.
             switch (language)
             {
-                case languageEnum.PL:
+                case Translation.LanguageName.pl:
                     RecommendedType = "Zalecany";
                     MinType = "Minimalny";
                     MaxType = "Maksymalny";
                     BrakDetectionType = "Brak";
                     break;
-                case languageEnum.EN:
+                case Translation.LanguageName.en:
                     RecommendedType = "Recommended";
                     MinType = "Minimal";
                     MaxType = "Maximal";
                     BrakDetectionType = "None";
                     break;
-                case languageEnum.RUS:
+                case Translation.LanguageName.ru:
                     RecommendedType = Translation.dictionary.Instance["Рекомендуемый"];
                     MinType = Translation.dictionary.Instance["Минимальный"];
                     MaxType = Translation.dictionary.Instance["Максимальный"];
