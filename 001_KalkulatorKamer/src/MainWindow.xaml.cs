@@ -1,4 +1,7 @@
+using System.ComponentModel;
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using KalkulatorKamer;
 using Translation;
 
@@ -8,13 +11,87 @@ namespace Kalkulator
     {
         public Calc c;
         public int pointsFocusCounter;
+        private LanguageName language = LanguageName.pl;
 
         public MainWindow()
         {
             InitializeComponent();
             c = new Calc();
             DataContext = c;
+            cameraTable.ItemsSource = c.CamCollection;
+            SetTexts();
+            AddCamera();
+        }
+
+        // wszystkie teksty okna ze słownika
+        private void SetTexts()
+        {
             Title = dictionary.Instance["KALKULATOR SYSTEMÓW IP"];
+            tabelaText.Text = dictionary.Instance["Tabela kamer"];
+            for (int i = 0; i < cameraColumns.Columns.Count; i++)
+                cameraColumns.Columns[i].Header = dictionary.Instance[i.ToString()];
+            button1.Content = dictionary.Instance["Button1"];
+            podsumowanie1Text.Text = dictionary.Instance["Podsumowanie1"];
+            podsumowanie2Text.Text = dictionary.Instance["Podsumowanie2"];
+            podsumowanie3Text.Text = dictionary.Instance["Podsumowanie3"];
+        }
+
+        // nowy wiersz kamer; CamCollection to zwykła lista, więc tabela jest odświeżana
+        private void AddCamera()
+        {
+            Camera cam = new Camera(language);
+            cam.PropertyChanged += Camera_PropertyChanged;
+            c.CamCollection.Add(cam);
+            c.rowsSelection.Add(0);
+            cameraTable.Items.Refresh();
+        }
+
+        private void Button1_Click(object sender, RoutedEventArgs e)
+        {
+            AddCamera();
+        }
+
+        private void Delete_Click(object sender, RoutedEventArgs e)
+        {
+            Camera cam = (Camera)((FrameworkElement)sender).DataContext;
+            int row = c.CamCollection.IndexOf(cam);
+            cam.PropertyChanged -= Camera_PropertyChanged;
+            c.CamCollection.RemoveAt(row);
+            c.rowsSelection.RemoveAt(row);
+            cameraTable.Items.Refresh();
+            UpdateTotals();
+        }
+
+        // Lp. to pozycja wiersza w tabeli
+        private void Lp_Loaded(object sender, RoutedEventArgs e)
+        {
+            TextBlock lp = (TextBlock)sender;
+            lp.Text = (c.CamCollection.IndexOf((Camera)lp.DataContext) + 1).ToString();
+        }
+
+        // zmiana wyboru w wierszu: listy modeli i kl/s, wyniki wiersza, sumy
+        private void Camera_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (!e.PropertyName.StartsWith("Selected"))
+                return;
+            Camera cam = (Camera)sender;
+            int row = c.CamCollection.IndexOf(cam);
+            if (e.PropertyName == "SelectedSerie")
+                cam.ModelTypes = cam.CameraInfo.Where(k => k.series == cam.SelectedSerie).Select(k => k.model).Distinct().ToArray();
+            if (e.PropertyName == "SelectedModel")
+                cam.FPerSTypes = cam.CameraInfo.Where(k => k.model == cam.SelectedModel).Select(k => k.framesPerSecond).Distinct().ToArray();
+            c.rowsSelection[row] = c.mCamera(row);
+            cam.OneCameraStream = cam.getOneCameraStream(row);
+            cam.CamerasStream = cam.OneCameraStream * cam.SelectedNumberOfCameras;
+            cam.TBNeeded = cam.getTB(row);
+            UpdateTotals();
+        }
+
+        private void UpdateTotals()
+        {
+            c.TotalCameraNumber = c.getTotalCameraNumber();
+            c.TotalStream = c.getTotalStream();
+            c.TotalDemand = c.getTotalDemand();
         }
     }
 }
