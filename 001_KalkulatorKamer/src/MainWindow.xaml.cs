@@ -18,6 +18,7 @@ namespace Kalkulator
             InitializeComponent();
             c = new Calc();
             DataContext = c;
+            c.PropertyChanged += Calc_PropertyChanged;
             cameraTable.ItemsSource = c.CamCollection;
             SetTexts();
             AddCamera();
@@ -34,6 +35,16 @@ namespace Kalkulator
             podsumowanie1Text.Text = dictionary.Instance["Podsumowanie1"];
             podsumowanie2Text.Text = dictionary.Instance["Podsumowanie2"];
             podsumowanie3Text.Text = dictionary.Instance["Podsumowanie3"];
+            stacjeGroup.Header = dictionary.Instance["Stacje"];
+            stacje1Text.Text = dictionary.Instance["Stacje1"];
+            stacje2Text.Text = dictionary.Instance["Stacje2"];
+            wyborGroup.Header = dictionary.Instance["Wybór"];
+            wybor1Text.Text = dictionary.Instance["Wybór1"];
+            wybor2Text.Text = dictionary.Instance["Wybór2"];
+            wybor3Text.Text = dictionary.Instance["Wybór3"];
+            podsumowanie4Text.Text = dictionary.Instance["Podsumowanie4"];
+            podsumowanie5Text.Text = dictionary.Instance["Podsumowanie5"];
+            button2.Content = dictionary.Instance["Button2"];
         }
 
         // nowy wiersz kamer; CamCollection to zwykła lista, więc tabela jest odświeżana
@@ -92,6 +103,39 @@ namespace Kalkulator
             c.TotalCameraNumber = c.getTotalCameraNumber();
             c.TotalStream = c.getTotalStream();
             c.TotalDemand = c.getTotalDemand();
+            UpdateServers();
+        }
+
+        private void Calc_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "ClientsNum" || e.PropertyName == "CamerasPerClient" || e.PropertyName == "SerwerModel"
+                || e.PropertyName == "HDD" || e.PropertyName == "Raid")
+                UpdateServers();
+        }
+
+        // mClientsNum liczy pole klientów, gdy miało ono fokus, także z wartością 0
+        private void ClientsNum_GotFocus(object sender, RoutedEventArgs e)
+        {
+            pointsFocusCounter++;
+            UpdateServers();
+        }
+
+        // liczba serwerów przed kartami: getCardsOnSerwer czyta zapisane NumOfSerwers
+        private void UpdateServers()
+        {
+            c.serw1Selection = c.mPoints();
+            c.serw2Selection = c.mSerwers();
+            c.NumOfSerwers = c.getNumOfSerwers();
+            c.CardsOnSerwer = c.getCardsOnSerwer();
+            // więcej niż 2 karty to ponad standardową liczbę interfejsów sieciowych
+            c.SerwerDisplay = c.CardsOnSerwer > 2 ? dictionary.Instance["Komunikat"] : "";
+            wyborGroup.IsEnabled = c.serw1Selection == 2;
+            button2.IsEnabled = c.serw2Selection == 3;
+        }
+
+        private void Button2_Click(object sender, RoutedEventArgs e)
+        {
+            new WynikWindow(c) { Owner = this }.ShowDialog();
         }
     }
 }
