@@ -1,7 +1,10 @@
+using System;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Xml.Serialization;
 using KalkulatorKamer;
 using Translation;
 
@@ -20,8 +23,24 @@ namespace Kalkulator
             DataContext = c;
             c.PropertyChanged += Calc_PropertyChanged;
             cameraTable.ItemsSource = c.CamCollection;
+            languageBox.ItemsSource = new LanguageName[] { LanguageName.pl, LanguageName.en, LanguageName.ru };
+            languageBox.SelectedItem = language;
+            languageBox.SelectionChanged += Language_SelectionChanged;
             SetTexts();
             AddCamera();
+        }
+
+        // en i ru z plików xml obok programu, pl z tekstów słownika; nowe wiersze dostają wybrany język
+        private void Language_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            language = (LanguageName)languageBox.SelectedItem;
+            if (language == LanguageName.pl)
+                dictionary.Instance._dict = new dictionary()._dict;
+            else
+                using (FileStream file = File.OpenRead(Path.Combine(AppContext.BaseDirectory, language + ".xml")))
+                    dictionary.Instance._dict = (TranslationDictionary)new XmlSerializer(typeof(TranslationDictionary)).Deserialize(file);
+            SetTexts();
+            UpdateServers();
         }
 
         // wszystkie teksty okna ze słownika
