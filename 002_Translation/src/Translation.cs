@@ -45,9 +45,7 @@ namespace Translation
         {
             get
             {
-                // Locks on the shared instance, so Instance must have been read first; locking on
-                // a null reference throws ArgumentNullException.
-                lock (dictionary.singleton)
+                lock (obj)
                 {
                     return this.dict;
                 }
@@ -55,7 +53,7 @@ namespace Translation
             }
             set
             {
-                lock (dictionary.singleton)
+                lock (obj)
                 {
                     this.dict = value;
                 }
@@ -66,7 +64,7 @@ namespace Translation
         {
             get
             {
-                lock (dictionary.singleton)
+                lock (obj)
                 {
                     return this.dict_temp;
                 }
@@ -74,7 +72,7 @@ namespace Translation
             }
             set
             {
-                lock (dictionary.singleton)
+                lock (obj)
                 {
                     this.dict_temp = value;
                 }

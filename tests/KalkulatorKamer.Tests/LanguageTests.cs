@@ -13,7 +13,6 @@ namespace KalkulatorKamer.Tests
         [InlineData("ru", "Zapisz", "Сохранить")]
         public void TranslationFileHoldsEveryPolishKey(string language, string key, string text)
         {
-            // _dict blokuje na wspólnej instancji, więc okno najpierw czyta Instance
             Assert.Equal("Lp.", dictionary.Instance["0"]);
             TranslationDictionary loaded;
             using (FileStream file = File.OpenRead(Path.Combine(AppContext.BaseDirectory, language + ".xml")))
