@@ -148,8 +148,8 @@ namespace Kalkulator
             c.CardsOnSerwer = c.getCardsOnSerwer();
             // więcej niż 2 karty to ponad standardową liczbę interfejsów sieciowych
             c.SerwerDisplay = c.CardsOnSerwer > 2 ? dictionary.Instance["Komunikat"] : "";
-            wyborGroup.IsEnabled = c.serw1Selection == 2;
-            button2.IsEnabled = c.serw2Selection == 3;
+            wyborGroup.IsEnabled = c.serw1Selection == c.pointsPolesSelection.Length;
+            button2.IsEnabled = c.serw2Selection == c.serwerPolesSelection.Length;
         }
 
         private void Button2_Click(object sender, RoutedEventArgs e)

@@ -272,9 +272,9 @@ namespace KalkulatorKamer
 
         public double getCameraStreamI(int rowNum)
         {
-            // Returns 0 unless this row's rowsSelection entry equals 8, the number of checks in
+            // Returns 0 unless this row's rowsSelection entry equals the number of checks in
             // polesSelection.
-            if (((Kalkulator.MainWindow)(System.Windows.Application.Current.MainWindow)).c.rowsSelection[rowNum] == 8)
+            if (((Kalkulator.MainWindow)(System.Windows.Application.Current.MainWindow)).c.rowsSelection[rowNum] == polesSelection.Length)
             {
                 string sqI;
                 // Maps the shown label in any of the three languages back to the Polish quality
@@ -303,7 +303,7 @@ namespace KalkulatorKamer
         }
         public double getOneCameraStream(int rowNum)
         {
-            if (((Kalkulator.MainWindow)(System.Windows.Application.Current.MainWindow)).c.rowsSelection[rowNum] == 8)
+            if (((Kalkulator.MainWindow)(System.Windows.Application.Current.MainWindow)).c.rowsSelection[rowNum] == polesSelection.Length)
             {
                 string sqI;
                 if (this.SelectedQualityI == "Zalecany" || this.SelectedQualityI == "Recommended" || this.SelectedQualityI == "Рекомендуемый") { sqI = "Zalecany"; }
